@@ -1,0 +1,39 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using SignalNowProfessional;
+using Xunit;
+
+namespace SNPro.Tests
+{
+    [Collection("app")]
+    public class ProgramTests
+    {
+        [Fact]
+        public void StartRunsHiddenInTheTrayWithHistoryAndStatus()
+        {
+            App.Exit();
+            File.WriteAllText(App.DataFile("quakes.xml"), "<quakes><quake><ID>ND1</ID><No>1</No><nn>00</nn><eDate>2026-12-01T10:00:00</eDate><diff>PT0S</diff><eLat>35</eLat><eLon>139</eLon><cLat>35.6</cLat><cLon>139.7</cLon><seis>4.2</seis><ptime>10</ptime><stime>20</stime><magnitude>6.5</magnitude><depth>10</depth><amp>2.9</amp><alert>false</alert></quake></quakes>");
+
+            Form1 form = App.Start();
+
+            Assert.True(App.Running);
+            Assert.False(App.Ui(() => form.Visible));
+            Assert.True(App.Ui(() => App.Field<NotifyIcon>(form, "notifyIcon1").Visible));
+            Assert.Contains("[LICENSED] 起動", App.Log());
+            Assert.Equal("" + new DateTime(2026, 12, 1, 10, 0, 0), App.Ui(() => App.MenuItem("発生した地震").DropDownItems[0].Text));
+            Assert.Equal("--", App.Ui(() => App.MenuItem("発生した地震").DropDownItems[1].Text));
+            Assert.True(App.WaitFor(() => App.Ui(() => App.Field<NotifyIcon>(form, "notifyIcon1").Text).EndsWith("切断中")));
+        }
+
+        [Fact]
+        public void ExitEndsTheProgramAndLogsIt()
+        {
+            App.Start();
+            App.Menu("終了(X)");
+            Assert.True(App.WaitFor(() => !App.Running));
+            Assert.Contains("[LICENSED] 終了（通常終了）", App.Log());
+        }
+    }
+}
