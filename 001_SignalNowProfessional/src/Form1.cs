@@ -948,6 +948,7 @@ namespace SignalNowProfessional {
                 // 地震が発生したと判断する
                 dateQuakeArrivalTime = quakeCurrent.eDate.AddSeconds(quakeCurrent.stime);
                 quakeCurrent.set(quakeCurrent);
+                setViewDllArgs(argqTgtData, quakeCurrent);
 
 
                     // 訓練動作を行う

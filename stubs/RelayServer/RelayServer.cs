@@ -39,6 +39,8 @@ namespace RelayServer
                 credentials = Convert.ToBase64String(Encoding.UTF8.GetBytes(user + ":" + password));
             }
             listener = new TcpListener(IPAddress.Loopback, port);
+            // A restarted relay takes its port back at once.
+            listener.Server.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
         }
 
         public int Port
