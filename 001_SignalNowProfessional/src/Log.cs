@@ -80,10 +80,10 @@ namespace SignalNowProfessional {
 				//log
 				String[] files = System.IO.Directory.GetFiles(Util.SignalNowData + "\\", "*snp.log");
 				for (i = 0; i < files.Length; i++) {
-					// The 44 characters are a backslash, 36 name characters and "snp.log", so the
-					// live snp.log never matches.
+					// The 44 characters are a path separator, 36 name characters and "snp.log", so
+					// the live snp.log never matches.
 					ext = files[i].Substring(files[i].Length - 44, 44);
-					if (Regex.IsMatch(ext, @"^[\\][a-zA-Z0-9-]{36}[Ss][Nn][Pp][\.][Ll][Oo][Gg]$") && System.IO.File.Exists(files[i])) {
+					if (Regex.IsMatch(ext, @"^[\\/][a-zA-Z0-9-]{36}[Ss][Nn][Pp][\.][Ll][Oo][Gg]$") && System.IO.File.Exists(files[i])) {
 						//削除
 						try {
 							System.IO.File.Delete(files[i]);

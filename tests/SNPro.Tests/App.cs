@@ -4,17 +4,24 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using SignalNowProfessional;
+using Xunit;
 
-[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace SNPro.Tests
 {
     /// <summary>Every test class shares the one program; it is ended when the run ends.</summary>
-    [Xunit.CollectionDefinition("app")]
-    public class AppCollection : Xunit.ICollectionFixture<AppCollection>, IDisposable
+    [CollectionDefinition("app")]
+    public class AppCollection : ICollectionFixture<AppCollection>, IDisposable
     {
+        public AppCollection()
+        {
+            App.Start();
+        }
+
         public void Dispose()
         {
             App.Exit();
@@ -28,7 +35,7 @@ namespace SNPro.Tests
     static class App
     {
         public static readonly string AppData = Path.Combine(Path.GetTempPath(), "snpro-tests-" + Process.GetCurrentProcess().Id);
-        private static Control invoker;
+        private static volatile Control invoker;
         private static Thread thread;
         private static volatile bool running;
         private static readonly AutoResetEvent startRequest = new AutoResetEvent(false);
@@ -60,10 +67,20 @@ namespace SNPro.Tests
         /// </summary>
         public static Form1 Start()
         {
-            if (Running)
+            if (!Running)
             {
-                return Util.form1;
+                Launch();
+                // The keepalive timer is switched on after the first connection try, the last
+                // wait in Form1's constructor.
+                WaitFor(() => Util.form1 != null && Field<System.Windows.Forms.Timer>(Util.form1, "timerForKeepalive").Enabled, 60);
+                Ui(() => { });
             }
+            return Util.form1;
+        }
+
+        /// <summary>Runs Main without waiting for Form1.</summary>
+        public static void Launch()
+        {
             // A previous exit disposed the log, which takes its file listener away.
             if (!Trace.Listeners.OfType<TextWriterTraceListener>().Any())
             {
@@ -75,8 +92,9 @@ namespace SNPro.Tests
             {
                 thread = new Thread(() =>
                 {
-                    invoker = new Control();
-                    IntPtr handle = invoker.Handle;
+                    Control control = new Control();
+                    IntPtr handle = control.Handle;
+                    invoker = control;
                     while (true)
                     {
                         Program.Main();
@@ -87,26 +105,46 @@ namespace SNPro.Tests
                 thread.SetApartmentState(ApartmentState.STA);
                 thread.IsBackground = true;
                 thread.Start();
+                WaitFor(() => invoker != null);
             }
             else
             {
                 startRequest.Set();
             }
-            // The keepalive timer is switched on after the first connection try, the last wait
-            // in Form1's constructor.
-            WaitFor(() => Util.form1 != null && Field<System.Windows.Forms.Timer>(Util.form1, "timerForKeepalive").Enabled, 60);
-            Ui(() => { });
-            return Util.form1;
         }
 
-        /// <summary>Ends the program through its 終了 menu and waits for its loop to end.</summary>
+        /// <summary>Ends the program through its 終了 menu.</summary>
         public static void Exit()
         {
             if (Running)
             {
+                int exits = Exits();
                 Menu("終了(X)");
-                WaitFor(() => !Running, 20);
+                Assert.True(Exited(exits));
             }
+        }
+
+        public static int Exits()
+        {
+            return Regex.Matches(Log(), "終了（通常終了）").Count;
+        }
+
+        /// <summary>
+        /// Waits for the program's exit line after the count given, then for its message loop to
+        /// end. Under mono a DoEvents from a timer can take the quit message that Application.Exit
+        /// posts; the loop is then ended for it.
+        /// </summary>
+        public static bool Exited(int exitsBefore)
+        {
+            if (!WaitFor(() => Exits() > exitsBefore))
+            {
+                return false;
+            }
+            if (!WaitFor(() => !Running, 3))
+            {
+                UiAsync(() => Application.ExitThread());
+            }
+            return WaitFor(() => !Running);
         }
 
         public static void Restart()
@@ -181,7 +219,7 @@ namespace SNPro.Tests
             return found;
         }
 
-        /// <summary>Answers an open message box with the button whose text holds the answer; returns its text.</summary>
+        /// <summary>Answers an open message box with the button whose text holds the answer; returns its message.</summary>
         public static string AnswerMessageBox(string answer)
         {
             Form box = WaitForForm("MessageBoxForm");
@@ -191,9 +229,9 @@ namespace SNPro.Tests
             }
             return Ui(() =>
             {
-                string text = box.Controls.OfType<Control>().Where(c => !(c is Button)).Select(c => c.Text).FirstOrDefault(t => t.Length > 0) ?? box.Text;
+                string message = Field<string>(box, "msgbox_text");
                 box.Controls.OfType<Button>().First(b => b.Text.Contains(answer)).PerformClick();
-                return text;
+                return message;
             });
         }
 

@@ -30,10 +30,15 @@ namespace SNPro.Tests
         [Fact]
         public void ExitEndsTheProgramAndLogsIt()
         {
-            App.Start();
+            Form1 form = App.Start();
+            int exits = App.Exits();
+
             App.Menu("終了(X)");
-            Assert.True(App.WaitFor(() => !App.Running));
+
+            Assert.True(App.Exited(exits));
             Assert.Contains("[LICENSED] 終了（通常終了）", App.Log());
+            Assert.False(App.Field<NotifyIcon>(form, "notifyIcon1").Visible);
+            Assert.True(Util.noticeForm.IsDisposed);
         }
     }
 }
