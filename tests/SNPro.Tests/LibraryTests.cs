@@ -1,5 +1,7 @@
 using System;
+using System.Drawing;
 using System.Threading;
+using System.Windows.Forms;
 using SNPROLibrary;
 using Xunit;
 using LibUtil = WindowsFormsApplication1.Util;
@@ -68,6 +70,33 @@ namespace SNPro.Tests
             Assert.InRange(first, 28, 30);
             Assert.True(App.Ui(() => LibUtil.isChimePlaying()));
             Assert.True(App.WaitFor(() => Countdown <= first - 1, 5));
+        }
+
+        [Fact]
+        public void PopupButtonsStopTheChimeSwapTheMapsAndDragTheLargeMap()
+        {
+            Show("EE", Report("ND150"));
+            ReportForm form = UtilDisp.RepForm;
+            Panel large = App.Field<Panel>(form, "pnlLarge");
+
+            App.Ui(() => App.Call(form, "btnAlarmStop_Click", null, EventArgs.Empty));
+            Assert.False(App.Ui(() => LibUtil.isChimePlaying()));
+            App.Ui(() => App.Call(form, "btnAlarmStop_Click", null, EventArgs.Empty));
+            Assert.True(App.Ui(() => LibUtil.isChimePlaying()));
+
+            App.Ui(() => App.Call(form, "btnZoomL_Click", null, EventArgs.Empty));
+            Assert.True(App.Ui(() => large.Visible && !App.Field<Panel>(form, "pnlBase").Visible));
+            Point before = App.Ui(() => large.AutoScrollPosition);
+            App.Ui(() =>
+            {
+                App.Call(form, "picLarge_MouseDown", null, new MouseEventArgs(MouseButtons.Left, 1, 200, 200, 0));
+                App.Call(form, "picLarge_MouseMove", null, new MouseEventArgs(MouseButtons.Left, 0, 150, 170, 0));
+                App.Call(form, "picLarge_MouseUp", null, new MouseEventArgs(MouseButtons.Left, 1, 150, 170, 0));
+            });
+            Assert.Equal(new Point(before.X - 50, before.Y - 30), App.Ui(() => large.AutoScrollPosition));
+
+            App.Ui(() => App.Call(form, "btnZoomB_Click", null, EventArgs.Empty));
+            Assert.False(App.Ui(() => large.Visible));
         }
 
         [Fact]
