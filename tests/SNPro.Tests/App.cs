@@ -235,6 +235,12 @@ namespace SNPro.Tests
             });
         }
 
+        /// <summary>One quakes.xml entry, as Util.saveQuakes writes it.</summary>
+        public static string Quake(string id, string when)
+        {
+            return "<quake><ID>" + id + "</ID><No>1</No><nn>00</nn><eDate>" + when + "</eDate><diff>PT0S</diff><eLat>35</eLat><eLon>139</eLon><cLat>35.6</cLat><cLon>139.7</cLon><seis>4.2</seis><ptime>10</ptime><stime>20</stime><magnitude>6.5</magnitude><depth>10</depth><amp>2.9</amp><alert>false</alert></quake>";
+        }
+
         public static string Log()
         {
             using (FileStream fs = new FileStream(DataFile("snp.log"), FileMode.Open, FileAccess.Read, FileShare.ReadWrite | FileShare.Delete))

@@ -14,7 +14,7 @@ namespace SNPro.Tests
         public void StartRunsHiddenInTheTrayWithHistoryAndStatus()
         {
             App.Exit();
-            File.WriteAllText(App.DataFile("quakes.xml"), "<quakes><quake><ID>ND1</ID><No>1</No><nn>00</nn><eDate>2026-12-01T10:00:00</eDate><diff>PT0S</diff><eLat>35</eLat><eLon>139</eLon><cLat>35.6</cLat><cLon>139.7</cLon><seis>4.2</seis><ptime>10</ptime><stime>20</stime><magnitude>6.5</magnitude><depth>10</depth><amp>2.9</amp><alert>false</alert></quake></quakes>");
+            File.WriteAllText(App.DataFile("quakes.xml"), "<quakes>" + App.Quake("ND1", "2026-12-01T10:00:00") + "</quakes>");
 
             Form1 form = App.Start();
 

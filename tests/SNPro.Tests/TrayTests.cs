@@ -3,7 +3,6 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using AxUCXLib;
-using RelayServer;
 using SignalNowProfessional;
 using SNPROLibrary;
 using Xunit;
@@ -89,7 +88,7 @@ namespace SNPro.Tests
         public void DrillAfterAHistoryViewCountsDownTrainingSecondFromNow()
         {
             Settings.Write();
-            File.WriteAllText(App.DataFile("quakes.xml"), "<quakes><quake><ID>ND700</ID><No>1</No><nn>00</nn><eDate>2026-12-01T10:00:00</eDate><diff>PT0S</diff><eLat>35</eLat><eLon>139</eLon><cLat>35.6</cLat><cLon>139.7</cLon><seis>4.2</seis><ptime>10</ptime><stime>20</stime><magnitude>6.5</magnitude><depth>10</depth><amp>2.9</amp><alert>false</alert></quake></quakes>");
+            File.WriteAllText(App.DataFile("quakes.xml"), "<quakes>" + App.Quake("ND700", "2026-12-01T10:00:00") + "</quakes>");
             App.Restart();
             Gateway gateway = App.Ui(() => new Gateway());
             App.Menu("" + new DateTime(2026, 12, 1, 10, 0, 0));
@@ -132,7 +131,7 @@ namespace SNPro.Tests
         public void HistoryMenuShowsTheChosenQuakeWithoutCountdown()
         {
             Settings.Write();
-            File.WriteAllText(App.DataFile("quakes.xml"), "<quakes>" + Quake("ND801", "2026-12-01T10:00:00") + Quake("ND802", "2026-12-02T10:00:00") + "</quakes>");
+            File.WriteAllText(App.DataFile("quakes.xml"), "<quakes>" + App.Quake("ND801", "2026-12-01T10:00:00") + App.Quake("ND802", "2026-12-02T10:00:00") + "</quakes>");
             App.Restart();
             Gateway gateway = App.Ui(() => new Gateway());
             ToolStripItemCollection items = App.Ui(() => App.MenuItem("発生した地震").DropDownItems);
@@ -144,10 +143,6 @@ namespace SNPro.Tests
             Assert.Equal(0, App.Ui(() => gateway.pQuakeStime));
         }
 
-        private static string Quake(string id, string when)
-        {
-            return "<quake><ID>" + id + "</ID><No>1</No><nn>00</nn><eDate>" + when + "</eDate><diff>PT0S</diff><eLat>35</eLat><eLon>139</eLon><cLat>35.6</cLat><cLon>139.7</cLon><seis>4.2</seis><ptime>10</ptime><stime>20</stime><magnitude>6.5</magnitude><depth>10</depth><amp>2.9</amp><alert>false</alert></quake>";
-        }
 
         [Fact]
         public void VersionInfoTakesTheTrayMenuUntilClosed()
