@@ -16,7 +16,7 @@ namespace SignalNowProfessional {
 		}
 
 		public void WriteLog(object message) {
-			Trace.WriteLine(String.Format("EQ {0} : " + message, DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss")));
+			Trace.WriteLine(String.Format("EQ {0} : {1}", DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss"), message));
 			// Closing after each line releases the log file between writes, so rotate and export
 			// can move or copy it.
 			Trace.Close();
@@ -44,7 +44,9 @@ namespace SignalNowProfessional {
 					} else {
 						File.WriteAllText(sfd.FileName, "");
 					}
-				} catch (Exception) {
+				} catch (Exception ex) {
+					WriteLog("ExportLogFile: " + ex.ToString());
+					MessageBox.Show("ログファイルの書き出しに失敗しました", Util.TITLE, MessageBoxButtons.OK, MessageBoxIcon.Error);
 				}
 			}
 		}

@@ -253,8 +253,9 @@ namespace SignalNowProfessional
                 // This is cleared after saving so the next Set reconnects only on fresh edits.
                 blnDoReconnectFlg = false;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                log.WriteLog("btnSet_Click: " + ex.ToString());
             }
         }
 

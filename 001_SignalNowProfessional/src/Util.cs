@@ -223,7 +223,7 @@ namespace SignalNowProfessional
                             q.ID = quake.Element("ID").Value;
                             q.nn = quake.Element("nn").Value;
                             DateTime.TryParse(quake.Element("eDate").Value, out q.eDate);
-                            TimeSpan.TryParse(quake.Element("diff").Value, out q.diff);
+                            q.diff = (TimeSpan)quake.Element("diff");
                             double.TryParse(quake.Element("eLat").Value, out q.eLat);
                             double.TryParse(quake.Element("eLon").Value, out q.eLon);
                             double.TryParse(quake.Element("cLat").Value, out q.cLat);
@@ -687,7 +687,7 @@ namespace SignalNowProfessional
                 int.TryParse(sData.Substring(64, 1), out q.eRKn2);
                 int.TryParse(sData.Substring(65, 1), out q.eRKn3);
                 q.alert = false;
-                for (int i = 68; i < sData.Length - 3; i += 3)
+                for (int i = 68; i <= sData.Length - 3; i += 3)
                 {
                     if (sData.Substring(i, 3) == setting.areaCode)
                     {

@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.IO;
 using System.Threading;
 using System.Windows.Forms;
 using SNPROLibrary;
@@ -168,6 +169,19 @@ namespace SNPro.Tests
 
             Assert.Equal("traning", Shown);
             Assert.InRange(Countdown, 24, 25);
+        }
+
+        [Fact]
+        public void AreaDataIsLoadedFromWhereItIsCopiedAndRefreshedWhenNewer()
+        {
+            File.WriteAllText("area.xml", "<areas><area>old</area></areas>");
+            Assert.True(LibUtil.XMLDataSet());
+            File.WriteAllText("area.xml", "<areas><area>new</area></areas>");
+            File.SetLastWriteTime("area.xml", DateTime.Now.AddMinutes(1));
+
+            Assert.True(LibUtil.XMLDataSet());
+            Assert.Equal("new", LibUtil.areas.Element("area").Value);
+            File.Delete("area.xml");
         }
 
         [Fact]

@@ -112,6 +112,8 @@ namespace SNPro.Tests
             string when = "" + new DateTime(origin.Year, origin.Month, origin.Day, origin.Hour, origin.Minute, origin.Second);
             Assert.Equal(when, App.Ui(() => App.MenuItem("発生した地震").DropDownItems[0].Text));
             Assert.Contains("ND20261214000010", File.ReadAllText(App.DataFile("quakes.xml")));
+            // The user's area code as the telegram's last block sets the alert.
+            Assert.True(Util.parseData(Telegram("ND20261214000011").Substring(0, 71)).alert);
         }
 
         [Fact]

@@ -22,6 +22,8 @@ namespace SNPro.Tests
             Assert.False(App.Ui(() => form.Visible));
             Assert.True(App.Ui(() => App.Field<NotifyIcon>(form, "notifyIcon1").Visible));
             Assert.Contains("[LICENSED] 起動", App.Log());
+            Util.log.WriteLog("{0} {x}");
+            Assert.Contains(" : {0} {x}", App.Log());
             Assert.Equal("" + new DateTime(2026, 12, 1, 10, 0, 0), App.Ui(() => App.MenuItem("発生した地震").DropDownItems[0].Text));
             Assert.Equal("--", App.Ui(() => App.MenuItem("発生した地震").DropDownItems[1].Text));
             Assert.True(App.WaitFor(() => App.Ui(() => App.Field<NotifyIcon>(form, "notifyIcon1").Text).EndsWith("切断中")));

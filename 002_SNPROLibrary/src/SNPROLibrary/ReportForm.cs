@@ -233,6 +233,8 @@ namespace SNPROLibrary
                 // The city layer is merged into the base bitmap once, so the paint handlers only
                 // need to draw the circle.
                 g.DrawImage(bmpCity, 0, 0, bmpCity.Width, bmpCity.Height);
+                g.Dispose();
+                bmpCity.Dispose();
                 this.picBase.Image = bmpBase;
 
                 // The markers are made children of the map picture so that their transparent
@@ -247,6 +249,8 @@ namespace SNPROLibrary
                 bmpCity = new Bitmap(Resources.都市_3000_20110905b);
                 g = Graphics.FromImage(bmpBase);
                 g.DrawImage(bmpCity, 0, 0, bmpCity.Width, bmpCity.Height);
+                g.Dispose();
+                bmpCity.Dispose();
                 this.picLarge.Image = bmpBase;
 
                 this.picLarge.Controls.Add(this.picPosHomeL);

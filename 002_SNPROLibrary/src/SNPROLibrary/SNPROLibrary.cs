@@ -82,7 +82,7 @@ namespace SNPROLibrary
                 if (Util.loadSetting() == false) return;
 
                 // （構成検討中）地震構成用データセット
-                if (argq.cLat == 0 || argq.cLon == 0)
+                if (argq != null && (argq.cLat == 0 || argq.cLon == 0))
                 {
                     // A zero latitude or longitude counts as absent. The user's own position and
                     // amp setting replace all three values.

@@ -22,7 +22,7 @@ namespace WindowsFormsApplication1
 
         public void WriteLog(object message)
         {
-            Trace.WriteLine(String.Format("EQ {0} : " + message, DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss")));
+            Trace.WriteLine(String.Format("EQ {0} : {1}", DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss"), message));
             Trace.Close();
         }
 

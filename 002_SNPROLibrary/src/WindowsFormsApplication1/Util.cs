@@ -189,16 +189,16 @@ namespace WindowsFormsApplication1
             {
                 AreaData = SignalNowData + @"\area.xml";
 
-                if (System.IO.Directory.Exists(AppData + @"\SignalNowExpress"))
+                if (System.IO.Directory.Exists(SignalNowData))
                 {
                     if (System.IO.File.Exists(AreaData) == false || (System.IO.File.GetLastWriteTime(AreaData) < System.IO.File.GetLastWriteTime("area.xml")))
                     {
-                        System.IO.File.Copy("area.xml", AppData + @"\SignalNowExpress\area.xml", true);
+                        System.IO.File.Copy("area.xml", AreaData, true);
                     }
                 }
                 else
                 {
-                    System.IO.Directory.CreateDirectory(AppData + @"\SignalNowExpress");
+                    System.IO.Directory.CreateDirectory(SignalNowData);
                     System.IO.File.Copy("area.xml", AreaData, true);
                 }
 
