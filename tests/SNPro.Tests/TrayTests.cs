@@ -121,7 +121,8 @@ namespace SNPro.Tests
             });
             Press(dialog, "btnSet");
 
-            Assert.True(App.WaitFor(() => Util.setting.trainingCk));
+            // Read on the UI thread, after the Set handler has set the date too.
+            Assert.True(App.WaitFor(() => App.Ui(() => Util.setting.trainingCk)));
             Assert.InRange((Util.setting.schejuleDate - DateTime.Now).TotalSeconds, 50, 60);
             Assert.True(App.WaitFor(() => App.Ui(() => App.Field<NotifyIcon>(App.Form1, "notifyIcon1").Text).EndsWith("※訓練動作予約中")));
             Settings.Write();
