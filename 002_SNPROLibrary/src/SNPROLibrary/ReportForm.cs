@@ -475,7 +475,7 @@ namespace SNPROLibrary
                 X = (PosNE.E - 122.283d) * this.picBase.Size.Width / CommonDisp.wkEL;
                 Chg_BaseMapPixel.X = (int)Math.Round(X, MidpointRounding.AwayFromZero);
 
-                A = 3.1415926535897931d * PosNE.N / 180.0d;
+                A = Math.PI * PosNE.N / 180.0d;
                 B = 0.39444441095071847d;
                 C = 0.8110719566942848d;
                 // HArcsin(tan φ) equals ln(tan φ + sec φ), the Mercator ordinate. B and C are the
@@ -532,7 +532,7 @@ namespace SNPROLibrary
                 X = (PosNE.E - 122.283d) * this.picLarge.Size.Width / CommonDisp.wkELL;
                 Chg_LargMapPixel.X = (int)Math.Round(X, MidpointRounding.AwayFromZero);
 
-                A = 3.1415926535897931d * PosNE.N / 180.0d;
+                A = Math.PI * PosNE.N / 180.0d;
                 B = 0.3988077340807043d;
                 C = 0.8154352798242706d;
                 // This is the same Mercator scaling as the base map, but with bounds of 22.85° and
