@@ -765,13 +765,13 @@ namespace SignalNowProfessional
                     System.IO.File.Delete(Util.SNChimeFileName);
                 }
                 //リソースから同名ファイルを作成
-                System.IO.Stream mainIconStream = Resources.chimea03;
-                byte[] mainIcon = new byte[mainIconStream.Length];
-                mainIconStream.Read(mainIcon, 0, mainIcon.Length);
-                mainIconStream.Close();
-                System.IO.FileStream mainIconFileStream = new System.IO.FileStream(Util.SNChimeFileName, System.IO.FileMode.Create);
-                mainIconFileStream.Write(mainIcon, 0, mainIcon.Length);
-                mainIconFileStream.Close();
+                System.IO.Stream chimeStream = Resources.chimea03;
+                byte[] chime = new byte[chimeStream.Length];
+                chimeStream.Read(chime, 0, chime.Length);
+                chimeStream.Close();
+                System.IO.FileStream chimeFileStream = new System.IO.FileStream(Util.SNChimeFileName, System.IO.FileMode.Create);
+                chimeFileStream.Write(chime, 0, chime.Length);
+                chimeFileStream.Close();
 
                 player = new WindowsMediaPlayerClass();
                 player.currentMedia = player.newMedia(Util.SNChimeFileName);
