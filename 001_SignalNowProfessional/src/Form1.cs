@@ -1226,7 +1226,7 @@ namespace SignalNowProfessional {
                 intButtonIndex = -1;
                 for (i = 0; i < toolmenuarrHistoryButtons.Length; i++)
                 {
-                    if ((object)toolmenuarrHistoryButtons[i] == sender)
+                    if (toolmenuarrHistoryButtons[i] == sender)
                     {
                         intButtonIndex = i;
                         break;

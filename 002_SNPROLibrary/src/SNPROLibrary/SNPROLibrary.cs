@@ -351,7 +351,7 @@ namespace SNPROLibrary
                 {
                     // 画面生成
                     chkQ.dataReleaseDate = System.DateTime.Now;
-                    chkQ.eDate = System.DateTime.Now; ;
+                    chkQ.eDate = System.DateTime.Now;
 
                     // データ用の訓練用画面表示
                     // 猶予秒数
