@@ -10,7 +10,7 @@ using Xunit;
 
 namespace SNPro.Tests
 {
-    /// <summary>Jobs 2 to 7 against the relay stand-in, reached through the proxy setting.</summary>
+    /// <summary>Monitor, proxy, alert, cancel, notice and version check against the relay stand-in, reached through the proxy setting.</summary>
     [Collection("app")]
     public class NetworkTests : IDisposable
     {

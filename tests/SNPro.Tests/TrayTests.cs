@@ -9,7 +9,7 @@ using Xunit;
 
 namespace SNPro.Tests
 {
-    /// <summary>Jobs 8 to 16 from the tray menu, as a user does them.</summary>
+    /// <summary>The tray menu, the licence meter and log housekeeping, as a user meets them.</summary>
     [Collection("app")]
     public class TrayTests
     {
