@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
+using System.Xml.Linq;
 using RelayServer;
 using SignalNowProfessional;
 using SNPROLibrary;
@@ -10,7 +11,7 @@ using Xunit;
 
 namespace SNPro.Tests
 {
-    /// <summary>Monitor, proxy, alert, cancel, notice and version check against the relay stand-in, reached through the proxy setting.</summary>
+    /// <summary>Monitor, proxy, alert and its history, cancel, notice and version check against the relay stand-in, reached through the proxy setting.</summary>
     [Collection("app")]
     public class NetworkTests : IDisposable
     {
@@ -114,6 +115,25 @@ namespace SNPro.Tests
             Assert.Contains("ND20261214000010", File.ReadAllText(App.DataFile("quakes.xml")));
             // The user's area code as the telegram's last block sets the alert.
             Assert.True(Util.parseData(Telegram("ND20261214000011").Substring(0, 71)).alert);
+        }
+
+        [Fact]
+        public void HistoryKeepsTheLastFiveFinalReportsNewestFirst()
+        {
+            File.Delete(App.DataFile("quakes.xml"));
+            Connect();
+            DateTime origin = DateTime.Now.AddMinutes(-10);
+            for (int i = 1; i <= 7; i++)
+            {
+                relay.Push(Telegram("ND90" + i, final: i == 7 ? "0" : "9", origin: origin.AddSeconds(i)));
+                string id = "地震ID=ND90" + i;
+                Assert.True(App.WaitFor(() => App.Log().Contains(id)));
+            }
+
+            string[] kept = XElement.Load(App.DataFile("quakes.xml")).Elements("quake").Select(q => q.Element("ID").Value.Trim()).ToArray();
+            Assert.Equal(new[] { "ND902", "ND903", "ND904", "ND905", "ND906" }, kept);
+            DateTime newest = origin.AddSeconds(6);
+            Assert.Equal("" + new DateTime(newest.Year, newest.Month, newest.Day, newest.Hour, newest.Minute, newest.Second), App.Ui(() => App.MenuItem("発生した地震").DropDownItems[0].Text));
         }
 
         [Fact]
