@@ -39,7 +39,7 @@ namespace SNPro.Tests
         }
 
         /// <summary>Sets the proxy in the settings dialog and presses Set, as a user does.</summary>
-        public static void SetProxy(int port, string user = null, string password = null)
+        private static void SetProxy(int port, string user = null, string password = null)
         {
             App.Menu("設定");
             Form dialog = App.WaitForForm("NoticeForm");
@@ -67,7 +67,7 @@ namespace SNPro.Tests
             return App.Ui(() => App.Field<NotifyIcon>(form, "notifyIcon1").Text);
         }
 
-        public static string Telegram(string id, string nn = "00", string final = "9", string depth = "010", DateTime? origin = null)
+        private static string Telegram(string id, string nn = "00", string final = "9", string depth = "010", DateTime? origin = null)
         {
             DateTime o = origin ?? DateTime.Now.AddSeconds(-2);
             return "01" + "00" + nn + DateTime.Now.ToString("yyMMddHHmmss") + o.ToString("yyMMddHHmmss") + id.PadRight(16) + final + "01" + " " + "350" + " " + "1390" + depth + "65" + "222" + "  " + "350" + "999";
